@@ -5,8 +5,6 @@ using Microsoft.Extensions.Logging;
 using SERP.Framework.ApiUtils.Controllers;
 using SERP.Framework.ApiUtils.Responses;
 using SERP.Framework.ApiUtils.Utils;
-using SERP.Framework.Common;
-using SERP.Framework.Models;
 using SERP.NewsMng.Business;
 using SERP.NewsMng.Business.Models;
 using SERP.PortalArticle.Apis.Model;

@@ -1,0 +1,6 @@
+namespace SERP.Dictionary.SystemParameters.Business
+{
+    public class SysParamService : ISysParamService
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace SERP.Framework.ApiUtils.Utils
+{
+    public interface IHttpRequestHelper
+    {
+    }
+}
