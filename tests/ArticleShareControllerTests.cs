@@ -62,6 +62,7 @@ namespace SERP.PortalArticle.Apis.Tests
             var date = new DateTimeOffset(2026, 1, 1, 8, 0, 0, TimeSpan.FromHours(7));
             var older = AddArticle("chia-se-tin-bai", "/old", "/seo", date);
             var newer = AddArticle("chia-se-tin-bai", "/new", null, date.AddDays(1));
+            var undated = AddArticle("chia-se-tin-bai", "/u", null, null);
             AddArticle("chia-se-tin-bai", "/x", null, date, Guid.NewGuid().ToString());
             var otherCategory = AddArticle("tin-tuc", "/y", null, date);
             string domain = _configuration["Appsettings:Domain"];
@@ -72,23 +73,13 @@ namespace SERP.PortalArticle.Apis.Tests
             Assert.Equal(_configuration["Appsettings:LogoUrl"], (string)json["data"]["logo"]);
             Assert.Equal(domain, (string)json["data"]["website"]);
             var items = json["data"]["items"];
-            Assert.Equal(new[] { newer.Id, older.Id }, items.Select(x => (Guid)x["objectId"]));
-            Assert.Equal(new[] { domain + "new", domain + "seo" }, items.Select(x => (string)x["url"]));
-            Assert.Equal(date.ToUnixTimeSeconds(), (long)items[1]["date"]);
+            Assert.Equal(new[] { newer.Id, older.Id, undated.Id }, items.Select(x => (Guid)x["objectId"]));
+            Assert.Equal(new[] { domain + "new", domain + "seo", domain + "u" }, items.Select(x => (string)x["url"]));
+            Assert.Equal(new[] { date.ToUnixTimeSeconds(), 0 }, items.Skip(1).Select(x => (long)x["date"]));
 
             json = await GetAsync("/api/v1/contents/share?categoryCode=TIN-TUC", 200);
 
             Assert.Equal(otherCategory.Id, (Guid)json["data"]["items"].Single()["objectId"]);
-        }
-
-        [Fact]
-        public async Task AnArticleWithNoPublishStartDateGivesAServerError()
-        {
-            AddArticle("chia-se-tin-bai", "/u", null, null);
-
-            var json = await GetAsync("/v1/contents/share", 500);
-
-            Assert.Equal(500, (int)json["error_code"]);
         }
     }
 }

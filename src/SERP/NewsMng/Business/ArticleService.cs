@@ -3,6 +3,7 @@ using SERP.NewsMng.Business.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 
 namespace SERP.NewsMng.Business
@@ -22,10 +23,10 @@ namespace SERP.NewsMng.Business
                 .Where(x => x.ApplicationId == applicationId && query.CategoryCodes.Contains(x.CategoryCode))
                 .ToListAsync();
             // SQLite cannot ORDER BY a DateTimeOffset, so sort after loading.
-            var property = typeof(ArticleModel).GetProperty(query.Sort.TrimStart('-'));
-            return query.Sort.StartsWith("-")
-                ? articles.OrderByDescending(x => property.GetValue(x)).ToList()
-                : articles.OrderBy(x => property.GetValue(x)).ToList();
+            var property = typeof(ArticleModel).GetProperty(query.Sort?.TrimStart('-') ?? "", BindingFlags.IgnoreCase | BindingFlags.Public | BindingFlags.Instance);
+            return query.Sort?.StartsWith("-") == true
+                ? articles.OrderByDescending(x => property?.GetValue(x)).ToList()
+                : articles.OrderBy(x => property?.GetValue(x)).ToList();
         }
     }
 }

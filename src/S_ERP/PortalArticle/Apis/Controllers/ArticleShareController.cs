@@ -74,7 +74,7 @@ namespace S_ERP.PortalArticle.Apis.Controllers
                         AvatarUrl = x.ImageUrl,
                         Title = x.Title,
                         Url = $"{domain.TrimEnd('/')}/{(x.SeoUri ?? x.Uri).TrimStart('/')}",
-                        Date = x.PublishStartDate.Value.ToUnixTimeSeconds()
+                        Date = x.PublishStartDate?.ToUnixTimeSeconds() ?? 0
                     }).ToList()
                 };
                 return Ok(this.ParseResponse<RootObject>(0, "Success", rootObject));
