@@ -58,12 +58,10 @@ namespace S_ERP.PortalArticle.Apis.Controllers
                 {
                     return BadRequest(this.ParseResponse<RootObject>(1, "Category code is required.", null));
                 }
-                IArticleService _articleService = this._articleService;
-                Guid applicationId2 = applicationId;
                 ArticleQueryModel articleQueryModel = new ArticleQueryModel();
                 articleQueryModel.CategoryCodes = new List<string> { hasCategory };
                 articleQueryModel.Sort = "-PublishStartDate";
-                var articles = await _articleService.ListAllAsync(applicationId2, articleQueryModel);
+                var articles = await _articleService.ListAllAsync(applicationId, articleQueryModel);
                 var rootObject = new RootObject
                 {
                     Website = domain,
