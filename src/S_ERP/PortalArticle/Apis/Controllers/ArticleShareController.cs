@@ -53,13 +53,13 @@ namespace S_ERP.PortalArticle.Apis.Controllers
                 string domain = _configuration["Appsettings:Domain"];
                 string logoUrl = _configuration["Appsettings:LogoUrl"];
 
-                var hasCategory = categoryCode?.ToLower() ?? "chia-se-tin-bai";
-                if (string.IsNullOrEmpty(hasCategory))
+                var category = categoryCode?.ToLower() ?? "chia-se-tin-bai";
+                if (string.IsNullOrEmpty(category))
                 {
                     return BadRequest(this.ParseResponse<RootObject>(1, "Category code is required.", null));
                 }
                 ArticleQueryModel articleQueryModel = new ArticleQueryModel();
-                articleQueryModel.CategoryCodes = new List<string> { hasCategory };
+                articleQueryModel.CategoryCodes = new List<string> { category };
                 articleQueryModel.Sort = "-PublishStartDate";
                 var articles = await _articleService.ListAllAsync(applicationId, articleQueryModel);
                 var rootObject = new RootObject
