@@ -56,7 +56,7 @@ namespace S_ERP.PortalArticle.Apis.Controllers
                 var category = categoryCode?.ToLower() ?? "chia-se-tin-bai";
                 if (string.IsNullOrEmpty(category))
                 {
-                    return BadRequest(this.ParseResponse<RootObject>(1, "Category code is required.", null));
+                    return BadRequest(this.CreateResponse<RootObject>(1, "Category code is required.", null));
                 }
                 ArticleQueryModel articleQueryModel = new ArticleQueryModel();
                 articleQueryModel.CategoryCodes = new List<string> { category };
@@ -75,15 +75,15 @@ namespace S_ERP.PortalArticle.Apis.Controllers
                         Date = x.PublishStartDate?.ToUnixTimeSeconds() ?? 0
                     }).ToList()
                 };
-                return Ok(this.ParseResponse<RootObject>(0, "Success", rootObject));
+                return Ok(this.CreateResponse<RootObject>(0, "Success", rootObject));
             }
             catch (Exception ex)
             {
-                return StatusCode(500, this.ParseResponse<RootObject>(500, "Internal server error: " + ex.Message, null));
+                return StatusCode(500, this.CreateResponse<RootObject>(500, "Internal server error: " + ex.Message, null));
             }
         }
 
-        private ResponseModel<T> ParseResponse<T>(int errorCode, string errorMessage, T data)
+        private ResponseModel<T> CreateResponse<T>(int errorCode, string errorMessage, T data)
         {
             return new ResponseModel<T>
             {
